@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class rotat : MonoBehaviour {
+
+	public rotat() { }
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        facemouse();
+
+    }
+
+    void facemouse()
+    {
+        Vector3 mousePosition = Input.mousePosition;
+        mousePosition = Camera.main.ScreenToWorldPoint (mousePosition);
+        // Only x and y are used, so the depth of the converted point does not matter.
+        Vector2 direction = new Vector2(mousePosition.x - transform.position.x, mousePosition.y - transform.position.y);
+    }
+}
