@@ -125,14 +125,14 @@ public class SpawnBullet : MonoBehaviour {
         if (coll.transform.CompareTag("Gift")) {
             // The integer Random.Range excludes its upper bound, so this yields 0 or 1. A gift
             // adds 10 to the first gun or 5 to the second.
-            CountBullets = Random.Range(0,2);
-            if (CountBullets == 0)
+            int giftGun = Random.Range(0,2);
+            if (giftGun == 0)
             {
                 type0BuleColt=type0BuleColt+10;
 
             }
 
-            if (CountBullets == 1)
+            if (giftGun == 1)
             {
                 type1BuleColt=type1BuleColt+5;
             }

@@ -1,3 +1,4 @@
+using System;
 using Pathfinding.Util;
 using UnityEngine;
 
