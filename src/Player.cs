@@ -221,20 +221,20 @@ public class Player : MonoBehaviour
             }
             // Only the first tool in range is taken, in this order: cable, Pichgooshty, Achar,
             // Satl.
-            if (lastitem != 1 && Vector3.Distance(transform.position, Cable.position) < (CableInFirst ? 14 : 7))
+            if (lastitem != 1 && CableShow && Vector3.Distance(transform.position, Cable.position) < (CableInFirst ? 14 : 7))
             {
                 CableShowInfo = false;
                 CableInFirst = false;
                 item = 1;
             }
             else
-            if (lastitem != 2 && Vector3.Distance(transform.position, Pichgooshty.position) < 7)
+            if (lastitem != 2 && PichgooshtyShow && Vector3.Distance(transform.position, Pichgooshty.position) < 7)
             {
                 PichgooshtyShowInfo = false;
                 item = 2;
             }
             else
-           if (lastitem != 3 && Vector3.Distance(transform.position, Achar.position) < 7)
+           if (lastitem != 3 && AcharShow && Vector3.Distance(transform.position, Achar.position) < 7)
             {
                 AcharShowInfo = false;
                 item = 3;

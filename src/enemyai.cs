@@ -65,7 +65,7 @@ public class enemyai : MonoBehaviour
         if (target == null)
         {
 
-            yield return false;
+            yield break;
         }
         StartPath();
         // With Updaterate 2 the check repeats every 0.5 seconds.

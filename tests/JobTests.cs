@@ -294,6 +294,15 @@ public class JobTests : GameTest
         PressE();
         Assert.Null(Find("Smoke"));
         Assert.False(player.DamageSmoke || player.DamagFire);
+
+        // With no smoke the used cable stays hidden at the fuse, and E there leaves it.
+        character.position = At("Cable");
+        PressE();
+        character.position = At("Fuse") + new Vector3(3, 0, 0);
+        Frames(1);
+        PressE();
+        PressE();
+        Assert.Equal(0, player.item);
     }
 
     [Fact]
