@@ -12,19 +12,19 @@ public class MoveChar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        MoveChar_();
+        Move();
     }
-    void MoveChar_()
+    void Move()
     {
 
         // The vertical axis moves along local x. Horizontal mouse motion turns at four times its
         // value.
-        float H = Input.GetAxis("Vertical");
-        float V = -Input.GetAxis("Mouse X");
-        V = V + V;
+        float forward = Input.GetAxis("Vertical");
+        float turn = -Input.GetAxis("Mouse X");
+        turn = turn + turn;
 
-        transform.Rotate(0, 0,V*2);
-        transform.Translate(H * (Time.deltaTime*10f),0, 0);
+        transform.Rotate(0, 0,turn*2);
+        transform.Translate(forward * (Time.deltaTime*10f),0, 0);
 
     }
 }

@@ -10,12 +10,12 @@ public class NewBehaviourScript : MonoBehaviour
     
     private int waypointIndex;
     private Transform[] Point;
-    private bool startet;
+    private bool started;
     private int giftAward;
     
     public  GameObject giftt_Prefab;
     
-    private Quaternion rotatr;
+    private Quaternion targetRotation;
     
     public float HEALTH = 100f;
     public float speed = 10f;
@@ -25,7 +25,7 @@ public class NewBehaviourScript : MonoBehaviour
        
         Point = WayPoint.Point(highLevel);
         target = Point[0];
-        startet = true;
+        started = true;
     }
 
     void Start()
@@ -37,7 +37,7 @@ public class NewBehaviourScript : MonoBehaviour
 
     void Update()
     {
-       if(startet == false)
+       if(started == false)
         {
             return;
         }
@@ -57,7 +57,7 @@ public class NewBehaviourScript : MonoBehaviour
 
         Vector3 dir = target.position - transform.position;
 
-        rotationToMousePosition();
+        rotationToWaypoint();
         transform.Translate(dir.normalized * speed * Time.deltaTime, Space.World);
         // Within 1 unit the next waypoint becomes the target. After the last one the enemy removes
         // itself.
@@ -66,17 +66,17 @@ public class NewBehaviourScript : MonoBehaviour
             GetNextWayPoint();
         }
     }
-    private void rotationToMousePosition()
+    private void rotationToWaypoint()
     {
         Vector3 dir = target.position;
 
         float targetAngle;
 
         targetAngle = AngleBetweenPoint(transform.position, dir);
-        rotatr = Quaternion.Euler(0, 0, targetAngle);
+        targetRotation = Quaternion.Euler(0, 0, targetAngle);
 
         // Scaling by 3 × deltaTime eases the turn rather than snapping it.
-        transform.rotation = Quaternion.Slerp(transform.rotation, rotatr, 3 * Time.deltaTime);
+        transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, 3 * Time.deltaTime);
 
 
     }

@@ -41,8 +41,8 @@ public class SpawnBullet : MonoBehaviour {
         // stays at or below zero.
         if (HealthChar <= 0)
         { Player.this_.GameOver(true);  }
-        getClikrIGHTDown();
-        getClikDown();
+        getClickRightDown();
+        getClickLeftDown();
         float ver = Input.GetAxis("Vertical");
         // The player moves only while the cursor is more than 30.8 world units away. Closer than
         // that, the run animation is set to idle.
@@ -56,7 +56,7 @@ public class SpawnBullet : MonoBehaviour {
         }
     }
 
-    private void getClikrIGHTDown()
+    private void getClickRightDown()
     {
         if (Input.GetButtonDown("Fire2")) {
             if (!CHANGEgUNE)
@@ -80,7 +80,7 @@ public class SpawnBullet : MonoBehaviour {
             }
         }
     }
-    private void getClikDown()
+    private void getClickLeftDown()
     {
         // The cooldown counts down every frame but is reset only while the button is held. The
         // first shot after a pause fires at once, and an empty gun still restarts the delay.

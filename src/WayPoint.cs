@@ -16,9 +16,9 @@ public class WayPoint : MonoBehaviour {
 	void Update () {
 	
 	}
-    public static Transform Instant(bool highLevel)
+    public static Transform RandomWay(bool highLevel)
     {
-        Transform founndWay ;
+        Transform foundWay ;
         GameObject[] ways;
         GameObject[] ways2;
 
@@ -29,21 +29,21 @@ public class WayPoint : MonoBehaviour {
         {
             // If no object carries the tag, Length is 0 and the indexing throws.
             indexWay = Random.Range(0, ways2.Length);
-            founndWay = ways2[indexWay].transform;
+            foundWay = ways2[indexWay].transform;
 
         } else
         {
             indexWay = Random.Range(0, ways.Length);
-            founndWay = ways[indexWay].transform;
+            foundWay = ways[indexWay].transform;
         }
        
         
 
-        return founndWay;
+        return foundWay;
     }
     public static Transform[] Point(bool highLevel)
     {
-        Transform waytransform = WayPoint.Instant(highLevel);
+        Transform waytransform = WayPoint.RandomWay(highLevel);
         // A route with no children gives an empty array.
         Transform[] wayPoint = new Transform[waytransform.childCount];
 

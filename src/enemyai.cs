@@ -23,7 +23,7 @@ public class enemyai : MonoBehaviour
     /// <summary>
     /// Start value far behind the plane, so the first check always requests a path.
     /// </summary>
-    private Vector3 tgp = Vector3.back * float.MaxValue;
+    private Vector3 lastTargetPosition = Vector3.back * float.MaxValue;
     // Use this for initialization
     void Start()
     {
@@ -46,12 +46,12 @@ public class enemyai : MonoBehaviour
 
 
         // Skips the request while the target stays where it was at the last request.
-        if (tgp != target.position)
+        if (lastTargetPosition != target.position)
         {
             
 
-            seeker.StartPath(transform.position, target.position, onpathcomplet);
-            tgp = target.position;
+            seeker.StartPath(transform.position, target.position, onPathComplete);
+            lastTargetPosition = target.position;
             
              
 
@@ -72,7 +72,7 @@ public class enemyai : MonoBehaviour
         yield return new WaitForSeconds(1f / Updaterate);
         StartCoroutine(UpdatePath());
     }
-    public void onpathcomplet(Path p)
+    public void onPathComplete(Path p)
     {
         
          Debug.Log("we got a path");
@@ -86,7 +86,7 @@ public class enemyai : MonoBehaviour
     }
     void Update()
     {       
-       rotationToMousePosition();
+       rotationToWaypoint();
     }
     void FixedUpdate()
     {
@@ -130,7 +130,7 @@ public class enemyai : MonoBehaviour
 
     }
 
-    private void rotationToMousePosition()
+    private void rotationToWaypoint()
     {
         if (path != null && currenWaypoint < path.vectorPath.Count)
         {

@@ -83,13 +83,13 @@ public class manage : MonoBehaviour
         for (int i = 0; i < maxCreateEnemy; i++)
         {
             int place = Random.Range(0, placeCount);
-            GameObject E = Instantiate(Enemey, PlaceInstant[place].transform.position, transform.rotation) as GameObject;
+            GameObject enemy = Instantiate(Enemey, PlaceInstant[place].transform.position, transform.rotation) as GameObject;
             // Enemies spawned at points beyond 4 follow the high-level waypoint route.
             if (place > 4)
             {
-                E.GetComponent<NewBehaviourScript>().setType(true);
+                enemy.GetComponent<NewBehaviourScript>().setType(true);
             }
-            else E.GetComponent<NewBehaviourScript>().setType(false);
+            else enemy.GetComponent<NewBehaviourScript>().setType(false);
         }
         level++;
         // Wave sizes run 5, 10, 15 and so on.

@@ -18,10 +18,10 @@ public class testScript : MonoBehaviour {
     {
         // The added 100 on z places the point in front of the camera instead of at it.
         Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition + Vector3.forward * 100);
-        float angleTarge = AngleBetweenPoint(transform.position, mousePos);
+        float angleTarget = AngleBetweenPoint(transform.position, mousePos);
         // The angle points from the cursor toward the object, so subtracting 180 faces the cursor.
         // Example: cursor to the right gives 180, and 180 - 180 = 0.
-        transform.rotation = Quaternion.Euler(0, 0, angleTarge - 180);
+        transform.rotation = Quaternion.Euler(0, 0, angleTarget - 180);
 
     }
     float AngleBetweenPoint(Vector2 a, Vector2 b)
