@@ -68,11 +68,9 @@ public class NewBehaviourScript : MonoBehaviour
     }
     private void rotationToWaypoint()
     {
-        Vector3 dir = target.position;
-
         float targetAngle;
 
-        targetAngle = AngleBetweenPoint(transform.position, dir);
+        targetAngle = AngleBetweenPoint(transform.position, target.position);
         targetRotation = Quaternion.Euler(0, 0, targetAngle);
 
         // Scaling by 3 × deltaTime eases the turn rather than snapping it.

@@ -31,9 +31,9 @@ public class SpawnBullet : MonoBehaviour {
 	void Start () {
         CHANGEgUNE = false;
         GunImageSource.gameObject.SetActive(true);
-        AmoGun.GetComponent<Text>().text = "" + type0BuleColt;
-        AmoGun1.GetComponent<Text>().text = "" + type1BuleColt;
-        healthBar.GetComponent<Image>().fillAmount = HealthChar / 100;
+        AmoGun.text = "" + type0BuleColt;
+        AmoGun1.text = "" + type1BuleColt;
+        healthBar.fillAmount = HealthChar / 100;
     }
 
 	void Update () {
@@ -93,11 +93,11 @@ public class SpawnBullet : MonoBehaviour {
                 {
                     type1BuleColt--;
                     spawnBulletFire();
-                    AmoGun1.GetComponent<Text>().text = "" + type1BuleColt;
+                    AmoGun1.text = "" + type1BuleColt;
                 } else if (type0BuleColt > 0 && CHANGEgUNE == false) {
                     spawnBulletFire();
                     type0BuleColt--;
-                    AmoGun.GetComponent<Text>().text = "" + type0BuleColt;
+                    AmoGun.text = "" + type0BuleColt;
                 }
                 timeLetShot = timeRateShot;
 
@@ -111,7 +111,6 @@ public class SpawnBullet : MonoBehaviour {
     void spawnBulletFire()
     {
         GameObject bulletFire;
-        Vector3 bulletAngle = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         bulletFire = Instantiate(BULLETS[CountBullets], GunPlace.position,GunPlace.rotation);
         // Gravity is zeroed so the bullet flies straight along the player's right vector.
         bulletFire.GetComponent<Rigidbody2D>().gravityScale=0;
@@ -136,8 +135,8 @@ public class SpawnBullet : MonoBehaviour {
             {
                 type1BuleColt=type1BuleColt+5;
             }
-            AmoGun.GetComponent<Text>().text = "="+type0BuleColt;
-            AmoGun1.GetComponent<Text>().text = "="+type1BuleColt;
+            AmoGun.text = "="+type0BuleColt;
+            AmoGun1.text = "="+type1BuleColt;
             Destroy(coll.gameObject);
         }
         if (coll.transform.CompareTag("enemy"))
@@ -145,7 +144,7 @@ public class SpawnBullet : MonoBehaviour {
             // Each enemy contact costs 10, so ten hits empty a full bar.
             HealthChar -= 10;
             Destroy(coll.gameObject);
-            healthBar.GetComponent<Image>().fillAmount = HealthChar / 100;
+            healthBar.fillAmount = HealthChar / 100;
         }
     }
     void OnTriggerStay2D(Collider2D col)
@@ -154,7 +153,7 @@ public class SpawnBullet : MonoBehaviour {
         {
             // A missile drains 5 per second of contact, so 20 seconds empties a full bar.
             HealthChar -= Time.deltaTime * 5;
-            healthBar.GetComponent<Image>().fillAmount = HealthChar / 100;
+            healthBar.fillAmount = HealthChar / 100;
         }
     }
 }

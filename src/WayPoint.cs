@@ -7,7 +7,6 @@ using Pathfinding;
 /// </summary>
 public class WayPoint : MonoBehaviour {
 
-	 public WayPoint() { }
 	void Awake () {
 		
 	}

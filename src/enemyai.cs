@@ -118,7 +118,7 @@ public class enemyai : MonoBehaviour
         // the physics rate.
         dir *= speed * Time.deltaTime;
 
-        rb.AddForce(dir, fMode);;
+        rb.AddForce(dir, fMode);
         float dist = Vector3.Distance(transform.position, path.vectorPath[currenWaypoint]);
         // The waypoint counts as reached within nextWaypointDistance, so it need not be hit
         // exactly.
@@ -134,9 +134,7 @@ public class enemyai : MonoBehaviour
     {
         if (path != null && currenWaypoint < path.vectorPath.Count)
         {
-            Vector3 dir = getAngleTarget();
-
-            float targetAngle = AngleBetweenPoint(transform.position, dir);
+            float targetAngle = AngleBetweenPoint(transform.position, getAngleTarget());
 
             // AngleBetweenPoint points from the look point back to the enemy. Subtracting 180
             // turns the sprite to face forward.
@@ -154,7 +152,6 @@ public class enemyai : MonoBehaviour
     private Vector3 getAngleTarget ()
     {
         Vector3 dir = path.vectorPath[currenWaypoint];
-        Vector3 saveDir = dir;
         int eq = 0;
         for (int i = currenWaypoint + 1; i < path.vectorPath.Count; i++)
         {
@@ -164,11 +161,6 @@ public class enemyai : MonoBehaviour
                 eq = Mathf.Min(0, eq - 1);
             }
             else {
-                if (eq == 0)
-                {
-                    saveDir = dir;
-                    
-                }
                 dir = path.vectorPath[i];
                 eq++;
             }

@@ -19,14 +19,14 @@ public class healthKid : MonoBehaviour
         {
             // Smoke drains a third of a point per second, so a full 100 lasts 300 seconds.
             HealthKid -= Time.deltaTime/3;
-            HealthbarKid.GetComponent<Image>().fillAmount = HealthKid / 100;
+            HealthbarKid.fillAmount = HealthKid / 100;
         }
         //When Player Come to Fire
         else if (Player.this_.DamagFire == true)
         {
             // Fire drains one point per second, three times the smoke rate.
             HealthKid -= Time.deltaTime;
-            HealthbarKid.GetComponent<Image>().fillAmount = HealthKid / 100;
+            HealthbarKid.fillAmount = HealthKid / 100;
         }
         //GameOver
         if (HealthKid <= 0)
@@ -42,7 +42,7 @@ public class healthKid : MonoBehaviour
             print("Ok");
             // Each enemy contact costs 5 points, a twentieth of the bar.
             HealthKid -= 5;
-            HealthbarKid.GetComponent<Image>().fillAmount = HealthKid / 100;
+            HealthbarKid.fillAmount = HealthKid / 100;
         }
     }
 }

@@ -83,7 +83,7 @@ public class manage : MonoBehaviour
         for (int i = 0; i < maxCreateEnemy; i++)
         {
             int place = Random.Range(0, placeCount);
-            GameObject enemy = Instantiate(Enemey, PlaceInstant[place].transform.position, transform.rotation) as GameObject;
+            GameObject enemy = Instantiate(Enemey, PlaceInstant[place].transform.position, transform.rotation);
             // Enemies spawned at points beyond 4 follow the high-level waypoint route.
             if (place > 4)
             {

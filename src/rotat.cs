@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class rotat : MonoBehaviour {
 
-	public rotat() { }
 	void Start () {
 		
 	}
